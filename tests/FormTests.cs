@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -125,6 +126,16 @@ public class FormTests : IDisposable
         Assert.Equal(2, Grid.Rows[0].Cells["S3"].Value);
         Grid.CurrentCell = Grid.Rows[0].Cells["LabelNo"];
         Assert.Equal(new[] { "S", "M", "L", "" }, new[] { "S1", "S2", "S3", "S4" }.Select(f => Grid.Columns[f].HeaderText));
+        Scan("L0005");
+        Assert.Equal(new[] { Color.Empty, Color.LightCoral }, new[] { 0, 1 }.Select(row => Formatted(row, "S1").BackColor));
+    }
+
+    /// <summary>The style that the grid paints a cell with.</summary>
+    private DataGridViewCellStyle Formatted(int row, string field)
+    {
+        var args = new DataGridViewCellFormattingEventArgs(Grid.Columns[field].Index, row, Grid[field, row].Value, typeof(string), new DataGridViewCellStyle());
+        typeof(DataGridView).GetMethod("OnCellFormatting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { args });
+        return args.CellStyle;
     }
 
     [Fact]
