@@ -171,4 +171,87 @@ public class FormTests : IDisposable
         Assert.Equal("标签和散码不能同时操作!", _messages.Last());
         Assert.Equal(new[] { "PO001/L0001:2" }, Rows);
     }
+
+    private Control Button(string name)
+    {
+        return Field<Control>(name);
+    }
+
+    private bool EditSupplier(int row, string supplyNo)
+    {
+        Grid.CurrentCell = Grid["Supply_No", row];
+        Grid.BeginEdit(false);
+        Grid.EditingControl.Text = supplyNo;
+        Grid.NotifyCurrentCellDirty(true);
+        return Grid.EndEdit();
+    }
+
+    private static long Count(string sql)
+    {
+        return (long)SqlHelper.Query(sql).Rows[0][0];
+    }
+
+    [Fact]
+    public void ConfirmSavesABillPerSupplierAndClearsTheForm()
+    {
+        SetHeader("W01", "S01");
+        Scan("6901001", 3);
+        EditSupplier(1, "S02");
+        ((Button)Button("btnOK")).PerformClick();
+        Assert.Equal("成功生成单据PR000001,PR000002", _messages.Single());
+        Assert.Empty(Rows);
+        Assert.False(Field<SelectControl>("selWarehouse_No").ReadOnly);
+        Assert.Equal(2, Count("SELECT COUNT(DISTINCT Supply_No) FROM PuReturn"));
+        SetHeader("W01", "S01");
+        Scan("6901001", 4);
+        Assert.Equal("超出采购单数,请检查!", _messages.Last());
+        Scan("6901001", 3);
+        Assert.Equal(new[] { "PO002/:3" }, Rows);
+    }
+
+    [Fact]
+    public void CancelDiscardsTheRowsAddedSinceTheLastConfirm()
+    {
+        SetHeader("W01", "S01");
+        Scan("6901001", 3);
+        ((Button)Button("btnCancel")).PerformClick();
+        Assert.Empty(Rows);
+    }
+
+    [Fact]
+    public void ASupplierPickedInARowMustExistAndBringsItsAbbreviation()
+    {
+        SetHeader("W01", "S01");
+        Scan("6901001");
+        Assert.False(EditSupplier(0, "S99"));
+        Assert.Equal("该供应商编号不存在", _messages.Single());
+        Grid.CancelEdit();
+        Assert.True(EditSupplier(0, "S02"));
+        Assert.Equal(new object[] { "S02", "东方制衣" }, new[] { "Supply_No", "Supply_Abv" }.Select(f => Grid[f, 0].Value));
+    }
+
+    [Fact]
+    public void ZeroPriceGoodsAreListedAndNoKeepsTheRowsUnsaved()
+    {
+        SetHeader("W01", "S01");
+        Scan("6902001");
+        _reply = DialogResult.No;
+        ((Button)Button("btnOK")).PerformClick();
+        Assert.Equal(new[] { "以下货号采购价为零", "是否继续生成采购退货单？" }, _messages);
+        Assert.Equal(new[] { "PO001/:1" }, Rows);
+        Assert.Equal(0, Count("SELECT COUNT(*) FROM PuReturn"));
+    }
+
+    [Fact]
+    public void AReturnedLabelIsRefusedWhenScannedAgain()
+    {
+        SetHeader("W01", "S01");
+        Key(ScanBoxes[0], Keys.F11);
+        Scan("L0001");
+        ((Button)Button("btnOK")).PerformClick();
+        SetHeader("W01", "S01");
+        Scan("L0001");
+        Assert.Equal("该货品标签状态不为'空状态',请检查!", _messages.Last());
+        Assert.Empty(Rows);
+    }
 }

@@ -247,8 +247,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (!grid.IsCurrentCellInEditMode) return;
                 var args = new BaseContainerValidateEditorEventArgs(e.FormattedValue);
                 ValidatingEditor?.Invoke(this, args);
-                grid[e.ColumnIndex, e.RowIndex].ErrorText = args.Valid ? "" : args.ErrorText;
-                e.Cancel = !args.Valid;
+                if (args.Valid) return;
+                e.Cancel = true;
+                MessageBox.Show(args.ErrorText, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
             // A drop-down cell also takes a typed value, which ValidatingEditor then checks.
             grid.EditingControlShowing += (s, e) =>
