@@ -172,9 +172,9 @@ public class FormTests : IDisposable
         Assert.Equal(new[] { "PO001/L0001:2" }, Rows);
     }
 
-    private Control Button(string name)
+    private void Press(string button)
     {
-        return Field<Control>(name);
+        Field<Button>(button).PerformClick();
     }
 
     private bool EditSupplier(int row, string supplyNo)
@@ -197,7 +197,7 @@ public class FormTests : IDisposable
         SetHeader("W01", "S01");
         Scan("6901001", 3);
         EditSupplier(1, "S02");
-        ((Button)Button("btnOK")).PerformClick();
+        Press("btnOK");
         Assert.Equal("成功生成单据PR000001,PR000002", _messages.Single());
         Assert.Empty(Rows);
         Assert.False(Field<SelectControl>("selWarehouse_No").ReadOnly);
@@ -214,7 +214,7 @@ public class FormTests : IDisposable
     {
         SetHeader("W01", "S01");
         Scan("6901001", 3);
-        ((Button)Button("btnCancel")).PerformClick();
+        Press("btnCancel");
         Assert.Empty(Rows);
     }
 
@@ -236,7 +236,7 @@ public class FormTests : IDisposable
         SetHeader("W01", "S01");
         Scan("6902001");
         _reply = DialogResult.No;
-        ((Button)Button("btnOK")).PerformClick();
+        Press("btnOK");
         Assert.Equal(new[] { "以下货号采购价为零", "是否继续生成采购退货单？" }, _messages);
         Assert.Equal(new[] { "PO001/:1" }, Rows);
         Assert.Equal(0, Count("SELECT COUNT(*) FROM PuReturn"));
@@ -248,7 +248,7 @@ public class FormTests : IDisposable
         SetHeader("W01", "S01");
         Key(ScanBoxes[0], Keys.F11);
         Scan("L0001");
-        ((Button)Button("btnOK")).PerformClick();
+        Press("btnOK");
         SetHeader("W01", "S01");
         Scan("L0001");
         Assert.Equal("该货品标签状态不为'空状态',请检查!", _messages.Last());
