@@ -22,9 +22,7 @@ namespace Torvoza.Fgs.Agent
                 table.Columns.Add(name, number ? typeof(int) : typeof(string)).DefaultValue = number ? (object)0 : "";
             }
             for (int i = 1; i <= CacheManager.MaxSizeCount; i++) table.Columns.Add("S" + i, typeof(int));
-            var ds = new DataSet();
-            ds.Tables.Add(table);
-            return ds;
+            return InDataSet(table);
         }
 
         /// <summary>
@@ -36,8 +34,7 @@ namespace Torvoza.Fgs.Agent
             var value = new Dictionary<string, string>();
             foreach (DataRow row in filter.Tables[0].Rows) value[(string)row["FieldName"]] = (string)row["Value"];
             var names = new[] { "SupplyNo", "BillDate", "BarCode", "Goods_No", "ColorID", "Long", "Size" };
-            var ds = new DataSet();
-            ds.Tables.Add(SqlHelper.Query(@"SELECT * FROM (SELECT d.Purchase_ID, p.Supply_No, s.Supply_Abv, d.Goods_No, g.Goods_Name, d.ColorID, c.Color,
+            return InDataSet(SqlHelper.Query(@"SELECT * FROM (SELECT d.Purchase_ID, p.Supply_No, s.Supply_Abv, d.Goods_No, g.Goods_Name, d.ColorID, c.Color,
                 d.Long, d.Size, g.Size_Class, z.FieldName, d.Quantity - IFNULL((SELECT SUM(r.Quantity) FROM PuReturnDetail r
                   WHERE r.Purchase_ID = d.Purchase_ID AND r.Goods_No = d.Goods_No AND r.ColorID = d.ColorID AND r.Long = d.Long AND r.Size = d.Size), 0) AS Quantity
               FROM PurchaseDetail d JOIN Purchase p ON p.Purchase_ID = d.Purchase_ID JOIN Supplier s ON s.Supply_No = p.Supply_No
@@ -50,30 +47,32 @@ namespace Torvoza.Fgs.Agent
                 AND (@p6 IS NULL OR d.Size = @p6)
               ORDER BY p.PurchaseDate, d.Purchase_ID) WHERE Quantity > 0",
                 names.Select(n => value.ContainsKey(n) ? (object)value[n] : null).ToArray()));
-            return ds;
         }
 
         /// <summary>A goods label with its goods, size field and the purchase order it came with.</summary>
         public static DataSet SelectGoodsLabelWithPuReturnOrWareArrivalByID(string labelNo)
         {
-            var ds = new DataSet();
-            ds.Tables.Add(SqlHelper.Query(@"SELECT l.LabelNo, l.Goods_No, g.Goods_Name, l.ColorID, c.Color, l.Long, l.Size, l.Quantity,
+            return InDataSet(SqlHelper.Query(@"SELECT l.LabelNo, l.Goods_No, g.Goods_Name, l.ColorID, c.Color, l.Long, l.Size, l.Quantity,
                 l.Status AS LabelStatus, z.FieldName, g.Size_Class, g.DpPrice, l.Item, l.Flag, IFNULL(p.Supply_No, '') AS Supply_No,
                 IFNULL(s.Supply_Abv, '') AS Supply_Abv, IFNULL(l.Purchase_ID, '') AS Purchase_ID
               FROM GoodsLabel l JOIN Goods g ON g.Goods_No = l.Goods_No LEFT JOIN Color c ON c.ColorID = l.ColorID
                 JOIN Size z ON z.Size_Class = g.Size_Class AND z.Size = l.Size
                 LEFT JOIN Purchase p ON p.Purchase_ID = l.Purchase_ID LEFT JOIN Supplier s ON s.Supply_No = p.Supply_No
               WHERE l.LabelNo = @p0", labelNo));
-            return ds;
         }
 
         /// <summary>The goods of the rows whose purchase price is zero: Goods_No, Price.</summary>
         public static DataSet CheckImportData(DataSet data)
         {
             var goods = data.Tables[0].AsEnumerable().Select(r => (object)r.Field<string>("Goods_No")).Distinct().ToArray();
-            var ds = new DataSet();
-            ds.Tables.Add(SqlHelper.Query("SELECT Goods_No, PurchasePrice AS Price FROM Goods WHERE PurchasePrice = 0 AND Goods_No IN ("
+            return InDataSet(SqlHelper.Query("SELECT Goods_No, PurchasePrice AS Price FROM Goods WHERE PurchasePrice = 0 AND Goods_No IN ("
                 + string.Join(",", goods.Select((g, i) => "@p" + i)) + ")", goods));
+        }
+
+        private static DataSet InDataSet(DataTable table)
+        {
+            var ds = new DataSet();
+            ds.Tables.Add(table);
             return ds;
         }
 

@@ -42,8 +42,9 @@ namespace Torvoza.Controls
                     table.Rows.Add(table.NewRow());
                     grid.CurrentCell = grid[grid.CurrentCell == null ? grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index : grid.CurrentCell.ColumnIndex, grid.Rows.Count - 1];
                     e.Handled = true;
+                    return;
                 }
-                var row = grid.CurrentRow == null ? null : grid.CurrentRow.DataBoundItem as DataRowView;
+                var row = FocusedRow;
                 if (e.KeyCode != Keys.Delete || !AllowDeleteRow || row == null) return;
                 e.Handled = true;
                 if (!ShowDeleteMessage || MessageBox.Show("确定要删除当前行吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

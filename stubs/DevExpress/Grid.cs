@@ -229,7 +229,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected DataGridView Grid { get { return _gridControl.Grid; } }
 
-        private DataRowView FocusedRow { get { return Grid.CurrentRow == null ? null : Grid.CurrentRow.DataBoundItem as DataRowView; } }
+        /// <summary>The data row of the focused grid row; none on an empty grid.</summary>
+        protected DataRowView FocusedRow { get { return Grid.CurrentRow == null ? null : Grid.CurrentRow.DataBoundItem as DataRowView; } }
 
         /// <summary>Hooks the view's events to the grid; a subclass adds its own options here.</summary>
         protected virtual void Attach(DataGridView grid)
