@@ -58,8 +58,10 @@ namespace Torvoza.Eip
             }
             // CurrentQty is rebuilt on every scan from the grid rows. For each purchase order it
             // sums the scanned size column over rows of the same goods, color and length, so rows
-            // already added count against what is still open.
-            var queryCurrentQtyByPIDGoods_NoColorIDLongColumn = from t in _DsMian.Tables[0].AsEnumerable()
+            // already added count against what is still open. Lines with no grid rows (left after
+            // Cancel or a delete) start again from 0.
+            foreach (DataRow dr in _dtCache.Rows) dr["CurrentQty"] = 0;
+            var queryCurrentQtyByPIDGoods_NoColorIDLongColumn = from t in _DsMian.Tables[0].Select()
                                                                 where
                                                                     t.Field<string>("Goods_No").Equals(goods_no) &&
                                                                     t.Field<string>("ColorID").Equals(colorID) &&
@@ -80,7 +82,7 @@ namespace Torvoza.Eip
             {
                 rows = _dtCache.Select(string.Format(filter, item.Purchase_ID, item.Goods_No, item.ColorID,item.Long, size));
                 // A purchase order updates its cache line only when exactly one line matches. With
-                // no match or several matches, CurrentQty keeps its earlier value.
+                // no match or several matches, CurrentQty stays 0.
                 if (rows.Length == 1)
                 {
                     rows[0]["CurrentQty"] = item.Qty;
@@ -95,12 +97,12 @@ namespace Torvoza.Eip
                 // already fully taken are skipped.
                 if (ConvertService.ConvertToInt(dr["Quantity"]) > ConvertService.ConvertToInt(dr["CurrentQty"]) && qty > 0)
                 {
-                    if (_DsMian.Tables[0].Rows.Count > 0)
+                    if (_DsMian.Tables[0].Select().Length > 0)
                     {
                         // Label rows carry a LabelNo and loose rows carry an empty one. The first
                         // grid row decides the mode, and a loose scan is refused while the grid
                         // holds label rows.
-                        if (_DsMian.Tables[0].Rows[0]["LabelNo"].ToString().Trim() != "")
+                        if (_DsMian.Tables[0].Select()[0]["LabelNo"].ToString().Trim() != "")
                         {
                             BusinessCommon.ShowMessage("标签和散码不能同时操作!", "");
                             break;
@@ -172,11 +174,11 @@ namespace Torvoza.Eip
                     }
                 }
 
-                if (_DsMian.Tables[0].Rows.Count > 0)
+                if (_DsMian.Tables[0].Select().Length > 0)
                 {
                     // This is the mirror of the rule in the loose-scan overload: a label cannot be
                     // added while the grid holds loose rows.
-                    if (_DsMian.Tables[0].Rows[0]["LabelNo"].ToString().Trim() == "")
+                    if (_DsMian.Tables[0].Select()[0]["LabelNo"].ToString().Trim() == "")
                     {
                         BusinessCommon.ShowMessage("标签和散码不能同时操作!", "");
                         return;
@@ -355,6 +357,7 @@ namespace Torvoza.Eip
                 }
             }
             //查询条件判断
+            int rowCount = _DsMian.Tables[0].Rows.Count;
             if (goodsIntegrateInputer1.barcodeScan1.IsLabelScan)
             {
                 string labelNo = goodsIntegrateInputer1.barcodeScan1.Barcode;
@@ -382,6 +385,8 @@ namespace Torvoza.Eip
             {
                 GetGoodsData(row);
             }
+            // A scan that GetGoodsData refused, or that no open line absorbed, added no row.
+            if (_DsMian.Tables[0].Rows.Count == rowCount) return;
             BusinessCommon.PlaySound("Ware_BarcodeOK", "Ware_BarcodeOKFile", this.selWarehouse_No.Value);
 
             // After the first successful add, the warehouse, supplier and date are locked, because
@@ -443,7 +448,7 @@ namespace Torvoza.Eip
 
         /// <summary>
         /// Setting _dtCache to null makes the next scan rebuild it from a fresh query. The
-        /// warehouse selection is emptied and unlocked.
+        /// warehouse selection is emptied, and it, the supplier and the date are unlocked.
         /// </summary>
         private void Clear()
         {
@@ -458,6 +463,8 @@ namespace Torvoza.Eip
                 selWarehouse_No.Value = "";
                 selWarehouse_No.Text = "";
                 GenericCommon.SetButtonEditReadOnly(selWarehouse_No, false);
+                GenericCommon.SetButtonEditReadOnly(bteSelectSupply, false);
+                deDate.ReadOnly = false;
         }
 
         /// <summary>

@@ -200,7 +200,7 @@ public class FormTests : IDisposable
         Press("btnOK");
         Assert.Equal("成功生成单据PR000001,PR000002", _messages.Single());
         Assert.Empty(Rows);
-        Assert.False(Field<SelectControl>("selWarehouse_No").ReadOnly);
+        Assert.False(Field<SelectControl>("selWarehouse_No").ReadOnly || Field<SelectControl>("bteSelectSupply").ReadOnly || Field<DevExpress.XtraEditors.DateEdit>("deDate").ReadOnly);
         Assert.Equal(2, Count("SELECT COUNT(DISTINCT Supply_No) FROM PuReturn"));
         SetHeader("W01", "S01");
         Scan("6901001", 4);
@@ -213,9 +213,12 @@ public class FormTests : IDisposable
     public void CancelDiscardsTheRowsAddedSinceTheLastConfirm()
     {
         SetHeader("W01", "S01");
-        Scan("6901001", 3);
+        Scan("6901001", 2);
+        Scan("6901001");
         Press("btnCancel");
         Assert.Empty(Rows);
+        Scan("6901001", 3);
+        Assert.Equal(new[] { "PO001/:2", "PO002/:1" }, Rows);
     }
 
     [Fact]
@@ -240,6 +243,10 @@ public class FormTests : IDisposable
         Assert.Equal(new[] { "以下货号采购价为零", "是否继续生成采购退货单？" }, _messages);
         Assert.Equal(new[] { "PO001/:1" }, Rows);
         Assert.Equal(0, Count("SELECT COUNT(*) FROM PuReturn"));
+        _reply = DialogResult.Yes;
+        Key(Grid, Keys.Delete);
+        Scan("6902001");
+        Assert.Equal(new[] { "PO001/:1" }, Rows);
     }
 
     [Fact]
