@@ -320,8 +320,8 @@ namespace Torvoza.Eip
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "LabelPuReturnByLabelBatchForm";
             this.Text = "采购退货单(批量)";
-            this.Load += new System.EventHandler(this.PureceiptByLabelBatchForm_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.LabelWareReceiveByLabelBatchForm_KeyDown);
+            this.Load += new System.EventHandler(this.LabelPuReturnByLabelBatchForm_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.LabelPuReturnByLabelBatchForm_KeyDown);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgGoods)).EndInit();

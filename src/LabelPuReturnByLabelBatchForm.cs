@@ -208,7 +208,7 @@ namespace Torvoza.Eip
         #region 事件函数
 
         // 窗体加载事件
-        private void PureceiptByLabelBatchForm_Load(object sender, EventArgs e)
+        private void LabelPuReturnByLabelBatchForm_Load(object sender, EventArgs e)
         {
             deDate.DateTime = System.DateTime.Now;
 
@@ -539,7 +539,7 @@ namespace Torvoza.Eip
         /// <summary>
         /// F11 switches the scan input mode of the goods inputer.
         /// </summary>
-        private void LabelWareReceiveByLabelBatchForm_KeyDown(object sender, KeyEventArgs e)
+        private void LabelPuReturnByLabelBatchForm_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F11)
             {
