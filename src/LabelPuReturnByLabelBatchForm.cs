@@ -22,7 +22,7 @@ namespace Torvoza.Eip
         #region 字段、属性
 
         private DataTable _dtCache = null;
-        private DataSet _DsMian = null;
+        private DataSet _DsMain = null;
         private DataTable _DtSupply = null;
         private DataTable _DtGoodsSizeCancel = null;
 
@@ -61,7 +61,7 @@ namespace Torvoza.Eip
             // already added count against what is still open. Lines with no grid rows (left after
             // Cancel or a delete) start again from 0.
             foreach (DataRow dr in _dtCache.Rows) dr["CurrentQty"] = 0;
-            var queryCurrentQtyByPIDGoods_NoColorIDLongColumn = from t in _DsMian.Tables[0].Select()
+            var queryCurrentQtyByPIDGoods_NoColorIDLongColumn = from t in _DsMain.Tables[0].Select()
                                                                 where
                                                                     t.Field<string>("Goods_No").Equals(goods_no) &&
                                                                     t.Field<string>("ColorID").Equals(colorID) &&
@@ -97,12 +97,12 @@ namespace Torvoza.Eip
                 // already fully taken are skipped.
                 if (ConvertService.ConvertToInt(dr["Quantity"]) > ConvertService.ConvertToInt(dr["CurrentQty"]) && qty > 0)
                 {
-                    if (_DsMian.Tables[0].Select().Length > 0)
+                    if (_DsMain.Tables[0].Select().Length > 0)
                     {
                         // Label rows carry a LabelNo and loose rows carry an empty one. The first
                         // grid row decides the mode, and a loose scan is refused while the grid
                         // holds label rows.
-                        if (_DsMian.Tables[0].Select()[0]["LabelNo"].ToString().Trim() != "")
+                        if (_DsMain.Tables[0].Select()[0]["LabelNo"].ToString().Trim() != "")
                         {
                             BusinessCommon.ShowMessage("标签和散码不能同时操作!", "");
                             break;
@@ -110,9 +110,9 @@ namespace Torvoza.Eip
                     }
                     // This is the amount still open on this purchase-order line after the rows
                     // already in the grid.
-                    int currrentQty = ConvertService.ConvertToInt(dr["Quantity"]) - ConvertService.ConvertToInt(dr["CurrentQty"]);
-                    if (currrentQty <= 0) continue;
-                    var row = _DsMian.Tables[0].NewRow();
+                    int openQty = ConvertService.ConvertToInt(dr["Quantity"]) - ConvertService.ConvertToInt(dr["CurrentQty"]);
+                    if (openQty <= 0) continue;
+                    var row = _DsMain.Tables[0].NewRow();
                     row["LabelNo"] = "";
                     row["Purchase_ID"] = ConvertService.ConvertToString(dr["Purchase_ID"]);
                     row["Supply_No"] = ConvertService.ConvertToString(dr["Supply_No"]);
@@ -130,20 +130,20 @@ namespace Torvoza.Eip
                     // When the line can absorb everything left from the scan, all of it goes here
                     // and the allocation ends. Otherwise the line is filled to its open amount and
                     // the rest carries on to the next line.
-                    if (currrentQty > qty)
+                    if (openQty > qty)
                     {
                         row["Quantity"] = qty;
                         row[sFieldName] = qty;
-                        _DsMian.Tables[0].Rows.Add(row);
+                        _DsMain.Tables[0].Rows.Add(row);
                         qty = 0;
                         break;
                     }
                     else
                     {
-                        row["Quantity"] = currrentQty;
-                        row[sFieldName] = currrentQty;
-                        _DsMian.Tables[0].Rows.Add(row);
-                        qty = qty - currrentQty;
+                        row["Quantity"] = openQty;
+                        row[sFieldName] = openQty;
+                        _DsMain.Tables[0].Rows.Add(row);
+                        qty = qty - openQty;
                     }
                 }
             }
@@ -174,17 +174,17 @@ namespace Torvoza.Eip
                     }
                 }
 
-                if (_DsMian.Tables[0].Select().Length > 0)
+                if (_DsMain.Tables[0].Select().Length > 0)
                 {
                     // This is the mirror of the rule in the loose-scan overload: a label cannot be
                     // added while the grid holds loose rows.
-                    if (_DsMian.Tables[0].Select()[0]["LabelNo"].ToString().Trim() == "")
+                    if (_DsMain.Tables[0].Select()[0]["LabelNo"].ToString().Trim() == "")
                     {
                         BusinessCommon.ShowMessage("标签和散码不能同时操作!", "");
                         return;
                     }
                 }
-                var row = _DsMian.Tables[0].NewRow();
+                var row = _DsMain.Tables[0].NewRow();
                 row["LabelNo"] = ConvertService.ConvertToString(dtGoodsLabel.Rows[0]["LabelNo"]);
                 row["Purchase_ID"] = ConvertService.ConvertToString(dtGoodsLabel.Rows[0]["Purchase_ID"]);
                 row["Supply_No"] = ConvertService.ConvertToString(dtGoodsLabel.Rows[0]["Supply_No"]);
@@ -201,7 +201,7 @@ namespace Torvoza.Eip
                 // integer.
                 row[sFieldName] =ConvertService.ConvertToString(dtGoodsLabel.Rows[0]["Quantity"]);
                 row["Size_Class"] = ConvertService.ConvertToString(dtGoodsLabel.Rows[0]["Size_Class"]);
-                _DsMian.Tables[0].Rows.Add(row);
+                _DsMain.Tables[0].Rows.Add(row);
             }
         }
 
@@ -215,8 +215,8 @@ namespace Torvoza.Eip
             DataTable dtWarehouse = BusinessCommon.GetWarehouseList(GlobalObject.UserID,true,null);
             BusinessCommon.InitSelectWarehouse(Torvoza.Common.GlobalObject.UserID,true,null, selWarehouse_No, dtWarehouse);
            
-            _DsMian = LabelPuReturnByLabelBatch.Select();
-            dgGoods.DataSource = _DsMian.Tables[0];
+            _DsMain = LabelPuReturnByLabelBatch.Select();
+            dgGoods.DataSource = _DsMain.Tables[0];
 
             //列表带出供应商
             RepositoryItemComboBox riComboBox = new RepositoryItemComboBox();
@@ -325,13 +325,13 @@ namespace Torvoza.Eip
             }
 
             // This is the total still open for return over all matching purchase-order lines.
-            int svagePuReceiveQty = ConvertService.ConvertToInt(dtNotPuReturnData.Compute("SUM(Quantity)", ""));
+            int notPuReturnQty = ConvertService.ConvertToInt(dtNotPuReturnData.Compute("SUM(Quantity)", ""));
             // This sums the scanned size column over grid rows of the same goods, color and
             // length. For example, with an open total of 10, 8 already in the grid and a scan of
             // 3, the total is 11 > 10, so the scan is refused.
-            int nowBatchQty = ConvertService.ConvertToInt(_DsMian.Tables[0].Compute("SUM(" + row["SizeFieldName"].ToString() + ")", string.Format("Goods_No='{0}' AND ColorID = '{1}' AND Long='{2}'", row["Goods_No"].ToString(), row["ColorID"].ToString(), row["Long"].ToString())));
+            int nowBatchQty = ConvertService.ConvertToInt(_DsMain.Tables[0].Compute("SUM(" + row["SizeFieldName"].ToString() + ")", string.Format("Goods_No='{0}' AND ColorID = '{1}' AND Long='{2}'", row["Goods_No"].ToString(), row["ColorID"].ToString(), row["Long"].ToString())));
 
-            if ((ConvertService.ConvertToInt(row["Quantity"]) + nowBatchQty) > svagePuReceiveQty)
+            if ((ConvertService.ConvertToInt(row["Quantity"]) + nowBatchQty) > notPuReturnQty)
             {
                 BusinessCommon.ShowMessage("超出采购单数,请检查!", "");
                 return;
@@ -357,7 +357,7 @@ namespace Torvoza.Eip
                 }
             }
             //查询条件判断
-            int rowCount = _DsMian.Tables[0].Rows.Count;
+            int rowCount = _DsMain.Tables[0].Rows.Count;
             if (goodsIntegrateInputer1.barcodeScan1.IsLabelScan)
             {
                 string labelNo = goodsIntegrateInputer1.barcodeScan1.Barcode;
@@ -386,7 +386,7 @@ namespace Torvoza.Eip
                 GetGoodsData(row);
             }
             // A scan that GetGoodsData refused, or that no open line absorbed, added no row.
-            if (_DsMian.Tables[0].Rows.Count == rowCount) return;
+            if (_DsMain.Tables[0].Rows.Count == rowCount) return;
             BusinessCommon.PlaySound("Ware_BarcodeOK", "Ware_BarcodeOKFile", this.selWarehouse_No.Value);
 
             // After the first successful add, the warehouse, supplier and date are locked, because
@@ -400,17 +400,17 @@ namespace Torvoza.Eip
         private void btnOK_Click(object sender, EventArgs e)
         {
             // An empty grid does nothing.
-            if (_DsMian.Tables[0].Rows.Count < 1) return;
+            if (_DsMain.Tables[0].Rows.Count < 1) return;
 
             // Accepting changes before saving marks the rows unchanged, so a later RejectChanges
             // from Cancel no longer removes them.
-            _DsMian.AcceptChanges();
+            _DsMain.AcceptChanges();
             gvGoods.PostEditor();
             try
             {
                 // A non-empty result lists goods whose purchase price is zero. The user sees them
                 // and then chooses whether to save anyway.
-                DataSet dsPriceEqualZeroCheck = LabelPuReturnByLabelBatch.CheckImportData(_DsMian);
+                DataSet dsPriceEqualZeroCheck = LabelPuReturnByLabelBatch.CheckImportData(_DsMain);
                 if (dsPriceEqualZeroCheck!=null)
                 {
                     if (dsPriceEqualZeroCheck.Tables[0].Rows.Count > 0)
@@ -434,7 +434,7 @@ namespace Torvoza.Eip
                     
                 }
                 // The header fields are passed separately. The grid DataSet supplies the lines.
-                string sMsg = LabelPuReturnByLabelBatch.Save(_DsMian, deDate.Text, txtManual_ID.Text, selWarehouse_No.Value, txtRemark.Text, GlobalObject.UserID);
+                string sMsg = LabelPuReturnByLabelBatch.Save(_DsMain, deDate.Text, txtManual_ID.Text, selWarehouse_No.Value, txtRemark.Text, GlobalObject.UserID);
                 BusinessCommon.ShowMessage("成功生成单据" + sMsg,"");
                 // The grid and cache are emptied only after a successful save. On an exception
                 // they stay as they are, so the user can retry.
@@ -452,7 +452,7 @@ namespace Torvoza.Eip
         /// </summary>
         private void Clear()
         {
-           _DsMian.Clear();
+           _DsMain.Clear();
             if (_dtCache!=null)
             {
                 _dtCache.Clear();
@@ -472,7 +472,7 @@ namespace Torvoza.Eip
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            _DsMian.RejectChanges();
+            _DsMain.RejectChanges();
             gvGoods.RefreshData();
         }
 
