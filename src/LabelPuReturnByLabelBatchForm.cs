@@ -125,7 +125,7 @@ namespace Torvoza.Eip
                     row["LabelStatus"] = 0;
                     // The size column to fill comes from the cache line's FieldName, and the same
                     // figure is written there and to Quantity.
-                    string sFieldName = Regent.Generic.GenericObject.ConvertToString(dr["FieldName"]);
+                    string sFieldName = GenericObject.ConvertToString(dr["FieldName"]);
                     row["Size_Class"] = ConvertService.ConvertToString(dr["Size_Class"]);
                     // When the line can absorb everything left from the scan, all of it goes here
                     // and the allocation ends. Otherwise the line is filled to its open amount and
@@ -195,7 +195,7 @@ namespace Torvoza.Eip
                 row["Color"] = ConvertService.ConvertToString(dtGoodsLabel.Rows[0]["Color"]);
                 row["Long"] = goodsLong;
                 row["LabelStatus"] = ConvertService.ConvertToString(dtGoodsLabel.Rows[0]["LabelStatus"]);
-                string sFieldName = Regent.Generic.GenericObject.ConvertToString(dtGoodsLabel.Rows[0]["FieldName"]);
+                string sFieldName = GenericObject.ConvertToString(dtGoodsLabel.Rows[0]["FieldName"]);
                 row["Quantity"] = ConvertService.ConvertToInt(dtGoodsLabel.Rows[0]["Quantity"]);
                 // The size column gets the label quantity, and Quantity gets the same figure as an
                 // integer.
@@ -213,7 +213,7 @@ namespace Torvoza.Eip
             deDate.DateTime = System.DateTime.Now;
 
             DataTable dtWarehouse = BusinessCommon.GetWarehouseList(GlobalObject.UserID,true,null);
-            BusinessCommon.InitSelectWarehouse(Torvoza.Common.GlobalObject.UserID,true,null, selWarehouse_No, dtWarehouse);
+            BusinessCommon.InitSelectWarehouse(GlobalObject.UserID,true,null, selWarehouse_No, dtWarehouse);
            
             _DsMain = LabelPuReturnByLabelBatch.Select();
             dgGoods.DataSource = _DsMain.Tables[0];
@@ -298,7 +298,7 @@ namespace Torvoza.Eip
                 // The open-quantity query is narrowed by supplier, date and every non-empty
                 // scanned field. The barcode filter is used only for loose scans, because a
                 // label's number is not a goods barcode.
-                BusinessCommon.AddFilter("SupplyNo", this.bteSelectSupply.Value.ToString(), dtResult);
+                BusinessCommon.AddFilter("SupplyNo", this.bteSelectSupply.Value, dtResult);
                 BusinessCommon.AddFilter("BillDate", this.deDate.DateTime.ToString("yyyy-MM-dd"), dtResult);
                 if (!goodsIntegrateInputer1.barcodeScan1.IsLabelScan)
                 {
@@ -374,7 +374,7 @@ namespace Torvoza.Eip
                 DataTable dt = ds.Tables[0].DefaultView.ToTable(true,
                         new string[] { "LabelNo", "Goods_No", "Goods_Name", "ColorID", "Color", "Long", "Size", "Quantity", "LabelStatus", "FieldName" ,"Size_Class","DpPrice","Item","Flag","Supply_No","Supply_Abv","Purchase_ID"}); //改成根据标签显示
                 // Only labels in the empty status constant may be returned.
-                if (!Regent.Generic.GenericObject.ConvertToString(dt.Rows[0]["LabelStatus"]).Equals(EipConstant.GoodsLabelStatus_NULL))
+                if (!GenericObject.ConvertToString(dt.Rows[0]["LabelStatus"]).Equals(EipConstant.GoodsLabelStatus_NULL))
                 {
                     BusinessCommon.PlaySound("Ware_BarcodeError", "Ware_BarcodeErrorFile", this.selWarehouse_No.Value, LanguageManager.GetLanguage("", "", "该货品标签状态不为'空状态',请检查!"));
                     return;
@@ -527,10 +527,9 @@ namespace Torvoza.Eip
             string sizeClass = ConvertService.ConvertToString(gvGoods.GetFocusedRowCellValue("Size_Class"));
             // Rows without a size class leave the current size captions in place.
             if (sizeClass == "") return;
-            string[] sizes = new string[] { };
             // Size column captions follow the focused row's size class, so rows with different
             // classes relabel the same columns.
-            sizes = CacheManager.GetGoodsSizeList(sizeClass);
+            string[] sizes = CacheManager.GetGoodsSizeList(sizeClass);
             int maxSizeCount = CacheManager.MaxSizeCount;
             BusinessCommon.SetGridViewSizeFieldCaption(gvGoods, sizes, maxSizeCount, true);
         }
