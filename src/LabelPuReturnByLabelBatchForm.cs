@@ -425,8 +425,7 @@ namespace Torvoza.Eip
                         form.bandGridControl1.DataSource = dsPriceEqualZeroCheck.Tables[0];
                         form.ShowDialog();
 
-                        DialogResult dialogResult = MessageBox.Show("是否继续生成采购退货单？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                        if (dialogResult == DialogResult.No)
+                        if (MessageBox.Show("是否继续生成采购退货单？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                         {
                             return;
                         }
@@ -530,8 +529,7 @@ namespace Torvoza.Eip
             // Size column captions follow the focused row's size class, so rows with different
             // classes relabel the same columns.
             string[] sizes = CacheManager.GetGoodsSizeList(sizeClass);
-            int maxSizeCount = CacheManager.MaxSizeCount;
-            BusinessCommon.SetGridViewSizeFieldCaption(gvGoods, sizes, maxSizeCount, true);
+            BusinessCommon.SetGridViewSizeFieldCaption(gvGoods, sizes, CacheManager.MaxSizeCount, true);
         }
         #endregion
 
