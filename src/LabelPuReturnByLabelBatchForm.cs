@@ -61,7 +61,10 @@ namespace Torvoza.Eip
             // already added count against what is still open. Lines with no grid rows (left after
             // Cancel or a delete) start again from 0.
             foreach (DataRow dr in _dtCache.Rows) dr["CurrentQty"] = 0;
-            var queryCurrentQtyByPIDGoods_NoColorIDLongColumn = from t in _DsMain.Tables[0].Select()
+            // The grid's current rows, without deleted ones. The rows this scan adds are loose and
+            // go at the end, so the first row, which decides the mode, stays the same.
+            DataRow[] gridRows = _DsMain.Tables[0].Select();
+            var queryCurrentQtyByPIDGoods_NoColorIDLongColumn = from t in gridRows
                                                                 where
                                                                     t.Field<string>("Goods_No").Equals(goods_no) &&
                                                                     t.Field<string>("ColorID").Equals(colorID) &&
@@ -97,12 +100,12 @@ namespace Torvoza.Eip
                 // already fully taken are skipped.
                 if (ConvertService.ConvertToInt(dr["Quantity"]) > ConvertService.ConvertToInt(dr["CurrentQty"]) && qty > 0)
                 {
-                    if (_DsMain.Tables[0].Select().Length > 0)
+                    if (gridRows.Length > 0)
                     {
                         // Label rows carry a LabelNo and loose rows carry an empty one. The first
                         // grid row decides the mode, and a loose scan is refused while the grid
                         // holds label rows.
-                        if (_DsMain.Tables[0].Select()[0]["LabelNo"].ToString().Trim() != "")
+                        if (gridRows[0]["LabelNo"].ToString().Trim() != "")
                         {
                             BusinessCommon.ShowMessage("标签和散码不能同时操作!", "");
                             break;
@@ -174,11 +177,12 @@ namespace Torvoza.Eip
                     }
                 }
 
-                if (_DsMain.Tables[0].Select().Length > 0)
+                DataRow[] gridRows = _DsMain.Tables[0].Select();
+                if (gridRows.Length > 0)
                 {
                     // This is the mirror of the rule in the loose-scan overload: a label cannot be
                     // added while the grid holds loose rows.
-                    if (_DsMain.Tables[0].Select()[0]["LabelNo"].ToString().Trim() == "")
+                    if (gridRows[0]["LabelNo"].ToString().Trim() == "")
                     {
                         BusinessCommon.ShowMessage("标签和散码不能同时操作!", "");
                         return;
